@@ -168,6 +168,7 @@ namespace ParamProperties
                 this.XAxisColor = this.m_XAxisColor;
                 this.XAxisFontName = this.m_XAxisFontName;
                 this.XAxisFontSize = this.m_XAxisFontSize;
+                this.XAxisFontStyle = this.m_XAxisFontStyle;
                 #endregion
 
                 #region Y axis controls (left)
@@ -179,6 +180,7 @@ namespace ParamProperties
                 this.YAxisColor = this.m_YAxisColor;
                 this.YAxisFontName = this.m_YAxisFontName;
                 this.YAxisFontSize = this.m_YAxisFontSize;
+                this.YAxisFontStyle = this.m_YAxisFontStyle;
                 #endregion
 
                 #region Y axis controls (right)
@@ -190,6 +192,7 @@ namespace ParamProperties
                 this.YAxisColorRight = this.m_YAxisColorRight;
                 this.YAxisFontNameRight = this.m_YAxisFontNameRight;
                 this.YAxisFontSizeRight = this.m_YAxisFontSizeRight;
+                this.YAxisFontStyleRight = this.m_YAxisFontStyleRight;
                 #endregion
             }
         }

@@ -81,5 +81,20 @@ namespace ParamProperties.Tests
             Assert.Same(owned, frame.ColorList);
             Assert.Equal(colours, frame.ColorList);
         }
+
+        [Fact]
+        public void LinkingKeepsTheAxisFontStyles()
+        {
+            Display2DParam param = new Display2DParam();
+            param.XAxisFontStyle = FontStyle.Bold;
+            param.YAxisFontStyle = FontStyle.Italic;
+            param.YAxisFontStyleRight = FontStyle.Underline;
+            Display2DFrame frame = new Display2DFrame();
+
+            param.LinkedControl = frame;
+            Assert.Equal(FontStyle.Bold, frame.XAxisFont.Style);
+            Assert.Equal(FontStyle.Italic, frame.YAxisFont.Style);
+            Assert.Equal(FontStyle.Underline, frame.YAxisFontRight.Style);
+        }
     }
 }
