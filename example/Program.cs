@@ -22,11 +22,14 @@ namespace Example
             IReportable table = results.AddNewTableGroup("Lines", "Emission lines");
             IReportable line = results.AddNewGroupToGroup(table, "Fe 259.9", "Iron line");
             results.AddItemToGroup(line, "Counts", "Counts", "Raw counts", 15320, 0);
-            Console.WriteLine("Results of {0}: {1} groups", results.MethodTitle, results.NumberOfResults);
-            foreach (IReportable group in ((IReportable)results).SubComponents)
-            {
-                PrintReport(group, "  ");
-            }
+            PrintResults(results);
+
+            XmlDocument resultsDoc = new XmlDocument();
+            resultsDoc.AppendChild(((SpectrumResults)results).SaveObject(resultsDoc));
+            SpectrumResults loadedResults = new SpectrumResults();
+            loadedResults.LoadObject(resultsDoc.DocumentElement);
+            Console.Write("Loaded from XML: ");
+            PrintResults(loadedResults);
 
             TextStyle style = new TextStyle();
             style.FaceName = "DejaVu Serif";
@@ -56,6 +59,15 @@ namespace Example
             frame.GetLimits(ref xLeft, ref xRight, ref yTop, ref yBottom);
             Console.WriteLine("Loaded frame: title font {0}, X axis colour {1}, tick colour {2}, X limits {3} to {4}, colours {5}",
                 frame.TitleFont, frame.XAxisColor, frame.XAxisTicColor, xLeft, xRight, string.Join(", ", frame.ColorList));
+        }
+
+        private static void PrintResults(ISpectrumResults results)
+        {
+            Console.WriteLine("Results of {0}: {1} groups", results.MethodTitle, results.NumberOfResults);
+            foreach (IReportable group in ((IReportable)results).SubComponents)
+            {
+                PrintReport(group, "  ");
+            }
         }
 
         private static void PrintReport(IReportable item, string indent)

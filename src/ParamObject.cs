@@ -36,7 +36,9 @@ namespace ParamObj
 
     /// <summary>
     /// Base of the parameter objects. By default it reports its [Param] properties in declaration
-    /// order, and saves them with its [PersistOnly] fields as one XML element.
+    /// order, and saves them with its [PersistOnly] fields as one XML element. A list of parameter
+    /// objects is saved item by item, and each item is made anew from its [NorleriaPlugin] class
+    /// on loading.
     /// </summary>
     public class ParamObject : IReportable
     {
@@ -123,7 +125,13 @@ namespace ParamObj
                 object value = (property != null) ? property.GetValue(this, null) : ((FieldInfo)member).GetValue(this);
                 if (value != null)
                 {
-                    xmlObj.AppendChild(SaveValue(xmlDocument, member.Name, value));
+                    XmlElement child = SaveValue(xmlDocument, member.Name, value);
+                    // An object member keeps its value's type, so that it comes back as that type.
+                    if (((property != null) ? property.PropertyType : ((FieldInfo)member).FieldType) == typeof(object))
+                    {
+                        child.SetAttribute("type", value.GetType().FullName);
+                    }
+                    xmlObj.AppendChild(child);
                 }
             }
             return xmlObj;
@@ -163,7 +171,8 @@ namespace ParamObj
             {
                 foreach (object item in list)
                 {
-                    element.AppendChild(SaveValue(xmlDocument, "Item", item));
+                    ParamObject paramItem = item as ParamObject;
+                    element.AppendChild((paramItem != null) ? paramItem.SaveObject(xmlDocument) : SaveValue(xmlDocument, "Item", item));
                 }
             }
             else if ((value is double) || (value is float))
@@ -179,16 +188,49 @@ namespace ParamObj
 
         private static object LoadValue(XmlElement element, Type type)
         {
+            if (element.HasAttribute("type"))
+            {
+                type = Type.GetType(element.GetAttribute("type"), true);
+            }
             if (typeof(IList).IsAssignableFrom(type))
             {
                 IList list = (IList)Activator.CreateInstance(type);
+                Type itemType = type.GetGenericArguments()[0];
                 foreach (XmlElement item in element.SelectNodes("*"))
                 {
-                    list.Add(LoadValue(item, type.GetGenericArguments()[0]));
+                    if (typeof(IReportable).IsAssignableFrom(itemType))
+                    {
+                        ParamObject paramItem = CreatePlugin(item.Name);
+                        paramItem.LoadObject(item);
+                        list.Add(paramItem);
+                    }
+                    else
+                    {
+                        list.Add(LoadValue(item, itemType));
+                    }
                 }
                 return list;
             }
             return TypeDescriptor.GetConverter(type).ConvertFromInvariantString(element.InnerText);
+        }
+
+        /// <summary>
+        /// Makes a new object of the [NorleriaPlugin] class of that name, through its
+        /// parameterless constructor.
+        /// </summary>
+        private static ParamObject CreatePlugin(string className)
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                foreach (Type type in assembly.GetTypes())
+                {
+                    if ((type.Name == className) && type.IsDefined(typeof(NorleriaPluginAttribute), false))
+                    {
+                        return (ParamObject)Activator.CreateInstance(type);
+                    }
+                }
+            }
+            throw new TypeLoadException("No [NorleriaPlugin] class named " + className);
         }
     }
 }

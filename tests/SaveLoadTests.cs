@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Xml;
 using Display2D;
+using NorleriaDefines;
 using ParamProperties;
 using Xunit;
 
@@ -67,6 +68,44 @@ namespace ParamProperties.Tests
             Assert.Equal(0.1, loaded.YTop);
             Assert.Equal(new[] { Color.Blue }, target.ColorList);
             Assert.Equal(7, target.LineThickness);
+        }
+
+        [Fact]
+        public void SpectrumResultsComeBackAsTheSameTree()
+        {
+            SpectrumResults results = new SpectrumResults("m.method", "Title", "Desc");
+            IReportable table = results.AddNewTableGroup("Lines", "Emission lines");
+            IReportable nested = results.AddNewGroupToGroup(table, "Fe", "Iron line");
+            results.AddItemToGroup(nested, "Counts", "Counts", "", 3, 0);
+            results.AddNewGroup("Summary", "Summary");
+            results.AddItemToGroup("Summary", "A", "A", "A config", 1.5, 2);
+            results.AddItemToGroup("Summary", "B", "B", "", 2.5f, 1);
+            results.AddItemToGroup("Summary", "C", "C", "", 4L, 0);
+            results.AddItemToGroup("Summary", "D", "D", "", true, 0);
+            results.AddItemToGroup("Summary", "E", "E", "", "abc", 0);
+
+            SpectrumResults loaded = new SpectrumResults();
+            loaded.LoadObject(Reload(results.SaveObject(new XmlDocument())));
+            Assert.Equal("Title", loaded.MethodTitle);
+            Assert.Equal("m.method", loaded.MethodFilename);
+            Assert.Equal(2, loaded.NumberOfResults);
+            QuantResultGroup loadedTable = Assert.IsType<QuantResultGroup>(loaded.GetResultGroup("Lines"));
+            Assert.True(loadedTable.IsTable);
+            Assert.False(((QuantResultGroup)loaded.GetResultGroup("Summary")).IsTable);
+            IReportable loadedNested = Assert.Single(loadedTable.SubComponents);
+            Assert.Equal("Iron line", loadedNested.GetReportParamDescription(0));
+            Assert.Equal(3, Assert.Single(loadedNested.SubComponents).GetReportParamValue(0));
+            Assert.Equal(1.5, loaded.FindResultByName("Summary", "A").GetReportParamValue(0));
+            Assert.Equal("A config", loaded.FindResultByName("Summary", "A").GetReportParamConfigDescription(0));
+            Assert.Equal(2, loaded.FindResultByName("Summary", "A").GetReportParamFormat(0));
+            Assert.Equal(2.5f, loaded.FindResultByName("Summary", "B").GetReportParamValue(0));
+            Assert.Equal(4L, loaded.FindResultByName("Summary", "C").GetReportParamValue(0));
+            Assert.Equal(true, loaded.FindResultByName("Summary", "D").GetReportParamValue(0));
+            Assert.Equal("abc", loaded.FindResultByName("Summary", "E").GetReportParamValue(0));
+
+            XmlDocument notPlugin = new XmlDocument();
+            notPlugin.LoadXml("<SpectrumResults><m_QuantGroups><TextStyle /></m_QuantGroups></SpectrumResults>");
+            Assert.Throws<System.TypeLoadException>(() => new SpectrumResults().LoadObject(notPlugin.DocumentElement));
         }
     }
 }
