@@ -194,6 +194,8 @@ namespace ParamProperties
                 this.YAxisFontSizeRight = this.m_YAxisFontSizeRight;
                 this.YAxisFontStyleRight = this.m_YAxisFontStyleRight;
                 #endregion
+
+                this.ColorList = this.m_ColorList;
             }
         }
         /// <summary>

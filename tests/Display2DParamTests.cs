@@ -83,18 +83,20 @@ namespace ParamProperties.Tests
         }
 
         [Fact]
-        public void LinkingKeepsTheAxisFontStyles()
+        public void LinkingKeepsTheAxisFontStylesAndColours()
         {
             Display2DParam param = new Display2DParam();
             param.XAxisFontStyle = FontStyle.Bold;
             param.YAxisFontStyle = FontStyle.Italic;
             param.YAxisFontStyleRight = FontStyle.Underline;
+            param.ColorList = new List<Color> { Color.Red, Color.Blue };
             Display2DFrame frame = new Display2DFrame();
 
             param.LinkedControl = frame;
             Assert.Equal(FontStyle.Bold, frame.XAxisFont.Style);
             Assert.Equal(FontStyle.Italic, frame.YAxisFont.Style);
             Assert.Equal(FontStyle.Underline, frame.YAxisFontRight.Style);
+            Assert.Equal(new[] { Color.Red, Color.Blue }, param.ColorList);
         }
     }
 }
