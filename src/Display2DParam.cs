@@ -583,13 +583,13 @@ namespace ParamProperties
             {
                 if (this.m_LinkedControl != null)
                 {
-                    double mXRight = 0;
-                    double mYTop = 0;
-                    double mYBottom = 0;
+                    double xRight = 0;
+                    double yTop = 0;
+                    double yBottom = 0;
                     // GetLimits writes all four limits through its ref arguments. The backing
                     // field is passed directly so that only the left X limit is kept, and the
                     // other three go into throwaway locals.
-                    this.m_LinkedControl.GetLimits(ref this.m_XLeft, ref mXRight, ref mYTop, ref mYBottom);
+                    this.m_LinkedControl.GetLimits(ref this.m_XLeft, ref xRight, ref yTop, ref yBottom);
                 }
                 return this.m_XLeft;
             }
@@ -598,15 +598,15 @@ namespace ParamProperties
                 this.m_XLeft = value;
                 if (this.m_LinkedControl != null)
                 {
-                    double mXLeftm = 0;
-                    double mXRight = 0;
-                    double mYTopm = 0;
-                    double mYBottom = 0;
+                    double xLeft = 0;
+                    double xRight = 0;
+                    double yTop = 0;
+                    double yBottom = 0;
                     // The current limits are read first so the opposite end of the pair is kept.
                     // For example, with limits 0 to 100, setting XLeft to 5 calls SetXLimits(5,
                     // 100).
-                    this.m_LinkedControl.GetLimits(ref mXLeftm, ref mXRight, ref mYTopm, ref mYBottom);
-                    this.m_LinkedControl.SetXLimits(this.m_XLeft, mXRight);
+                    this.m_LinkedControl.GetLimits(ref xLeft, ref xRight, ref yTop, ref yBottom);
+                    this.m_LinkedControl.SetXLimits(this.m_XLeft, xRight);
                 }
             }
         }
@@ -618,10 +618,10 @@ namespace ParamProperties
             {
                 if (this.m_LinkedControl != null)
                 {
-                    double mXLeftm = 0;
-                    double mYTop = 0;
-                    double mYBottom = 0;
-                    this.m_LinkedControl.GetLimits(ref mXLeftm, ref this.m_XRight, ref mYTop, ref mYBottom);
+                    double xLeft = 0;
+                    double yTop = 0;
+                    double yBottom = 0;
+                    this.m_LinkedControl.GetLimits(ref xLeft, ref this.m_XRight, ref yTop, ref yBottom);
                 }
                 return this.m_XRight;
             }
@@ -630,14 +630,14 @@ namespace ParamProperties
                 this.m_XRight = value;
                 if (this.m_LinkedControl != null)
                 {
-                    double mXLeftm = 0;
-                    double mXRight = 0;
-                    double mYTopm = 0;
-                    double mYBottom = 0;
-                    this.m_LinkedControl.GetLimits(ref mXLeftm, ref mXRight, ref mYTopm, ref mYBottom);
+                    double xLeft = 0;
+                    double xRight = 0;
+                    double yTop = 0;
+                    double yBottom = 0;
+                    this.m_LinkedControl.GetLimits(ref xLeft, ref xRight, ref yTop, ref yBottom);
                     // This keeps the present left limit. With limits 0 to 100, setting XRight to
                     // 50 calls SetXLimits(0, 50).
-                    this.m_LinkedControl.SetXLimits(mXLeftm, this.m_XRight);
+                    this.m_LinkedControl.SetXLimits(xLeft, this.m_XRight);
                 }
             }
         }
@@ -649,10 +649,10 @@ namespace ParamProperties
             {
                 if (this.m_LinkedControl != null)
                 {
-                    double mXLeftm = 0;
-                    double mXRight = 0;
-                    double mYBottom = 0;
-                    this.m_LinkedControl.GetLimits(ref mXLeftm, ref mXRight, ref this.m_YTop, ref mYBottom);
+                    double xLeft = 0;
+                    double xRight = 0;
+                    double yBottom = 0;
+                    this.m_LinkedControl.GetLimits(ref xLeft, ref xRight, ref this.m_YTop, ref yBottom);
                 }
                 return this.m_YTop;
             }
@@ -661,15 +661,15 @@ namespace ParamProperties
                 this.m_YTop = value;
                 if (this.m_LinkedControl != null)
                 {
-                    double mXLeftm = 0;
-                    double mXRight = 0;
-                    double mYTop = 0;
-                    double mYBottom = 0;
-                    this.m_LinkedControl.GetLimits(ref mXLeftm, ref mXRight, ref mYTop, ref mYBottom);
+                    double xLeft = 0;
+                    double xRight = 0;
+                    double yTop = 0;
+                    double yBottom = 0;
+                    this.m_LinkedControl.GetLimits(ref xLeft, ref xRight, ref yTop, ref yBottom);
                     // SetYLimits takes the top limit first and the bottom limit second. The
                     // current bottom is re-read so it is preserved. For example, with top 10 and
                     // bottom -10, setting YTop to 20 calls SetYLimits(20, -10).
-                    this.m_LinkedControl.SetYLimits(this.m_YTop, mYBottom);
+                    this.m_LinkedControl.SetYLimits(this.m_YTop, yBottom);
                 }
             }
         }
@@ -681,10 +681,10 @@ namespace ParamProperties
             {
                 if (this.m_LinkedControl != null)
                 {
-                    double mXLeftm = 0;
-                    double mXRight = 0;
-                    double mYTop = 0;
-                    this.m_LinkedControl.GetLimits(ref mXLeftm, ref mXRight, ref mYTop, ref this.m_YBottom);
+                    double xLeft = 0;
+                    double xRight = 0;
+                    double yTop = 0;
+                    this.m_LinkedControl.GetLimits(ref xLeft, ref xRight, ref yTop, ref this.m_YBottom);
                 }
                 return this.m_YBottom;
             }
@@ -693,13 +693,13 @@ namespace ParamProperties
                 this.m_YBottom = value;
                 if (this.m_LinkedControl != null)
                 {
-                    double mXLeftm = 0;
-                    double mXRight = 0;
-                    double mYTop = 0;
-                    double mYBottom = 0;
-                    this.m_LinkedControl.GetLimits(ref mXLeftm, ref mXRight, ref mYTop, ref mYBottom);
+                    double xLeft = 0;
+                    double xRight = 0;
+                    double yTop = 0;
+                    double yBottom = 0;
+                    this.m_LinkedControl.GetLimits(ref xLeft, ref xRight, ref yTop, ref yBottom);
                     // The current top is re-read and kept, so the bottom limit alone changes.
-                    this.m_LinkedControl.SetYLimits(mYTop, this.m_YBottom);
+                    this.m_LinkedControl.SetYLimits(yTop, this.m_YBottom);
                 }
             }
         }
