@@ -277,8 +277,7 @@ namespace ParamProperties
 
         public override Type GetSpecialReportParamType(int index)
         {
-            double x = 0.0;
-            return (x.GetType());
+            return typeof(double);
         }
 
         /// <summary>
@@ -440,8 +439,7 @@ namespace ParamProperties
 
         public override Type GetSpecialReportParamType(int index)
         {
-            double x = 0.0;
-            return (x.GetType());
+            return typeof(double);
         }
 
         public override ReadOnlyCollection<IReportable> SubComponents
@@ -572,8 +570,7 @@ namespace ParamProperties
 
         public override Type GetSpecialReportParamType(int index)
         {
-            double x = 0.0;
-            return (x.GetType());
+            return typeof(double);
         }
     }
 }
