@@ -108,25 +108,24 @@ namespace ParamProperties
             {
                 // Every flag is cleared before the bits are read, so a style missing Bold turns
                 // Bold off rather than leaving an earlier value in place.
-                System.Drawing.FontStyle fs = value;
                 m_Italic = false;
                 m_Bold = false;
                 m_Strikeout = false;
                 m_Underline = false;
 
-                if ((fs & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic)
+                if ((value & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic)
                 {
                     m_Italic = true;
                 }
-                if ((fs & System.Drawing.FontStyle.Bold) == System.Drawing.FontStyle.Bold)
+                if ((value & System.Drawing.FontStyle.Bold) == System.Drawing.FontStyle.Bold)
                 {
                     m_Bold = true;
                 }
-                if ((fs & System.Drawing.FontStyle.Strikeout) == System.Drawing.FontStyle.Strikeout)
+                if ((value & System.Drawing.FontStyle.Strikeout) == System.Drawing.FontStyle.Strikeout)
                 {
                     m_Strikeout = true;
                 }
-                if ((fs & System.Drawing.FontStyle.Underline) == System.Drawing.FontStyle.Underline)
+                if ((value & System.Drawing.FontStyle.Underline) == System.Drawing.FontStyle.Underline)
                 {
                     m_Underline = true;
                 }
